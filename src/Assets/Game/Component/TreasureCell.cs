@@ -79,10 +79,9 @@ namespace Assets.Game.Component
 
             bgSprite.sprite2D = Res.SpriteGet(string.Format("q{0}", lv));
 
-            // Split always yields at least one element, so Seal1 is always shown, even when the
-            // seals string is empty; "a,b,c" shows three markers and anything beyond five is not
-            // shown.
-            var seals = Res.Treasures[cimelia.CimId].seals.Split(',');
+            // "a,b,c" shows three markers, an empty seals string none, and anything beyond five is
+            // not shown.
+            var seals = Res.Treasures[cimelia.CimId].seals.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 
             if (seals.Length > 0)
             {

@@ -1,6 +1,8 @@
 using Assets.Game.Prototype;
 using UnityEngine;
 using Assets.Game.Util;
+using Assets.Game.Message;
+using Assets.Game.Component.Popup;
 
 namespace Assets.Game.Component
 {
@@ -59,11 +61,18 @@ namespace Assets.Game.Component
 
         public void SyncTreasureChange(int id1, int id2)
         {
-
+            _id1 = id1;
+            _id2 = id2;
+            var cimelia = new Cimelia { CimId = id2 };
+            _cell.Treasure = cimelia;
+            _cell.Sync(cimelia);
+            _contentLabel.text = Res.Treasures[id2].name;
         }
         
         public void Wear()
         {
+            new TreasureChangeRQ { Id1 = _id1, Id2 = _id2 }.Send();
+            TreasureChangePop.Instance.Close();
         }
     }
 

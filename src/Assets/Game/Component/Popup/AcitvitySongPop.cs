@@ -137,9 +137,9 @@ namespace Assets.Game.Component.Popup
                 else
                 {
                     MainPage.Instance.goActivitySss.gameObject.SetActive(false);
+                    SssTime = TimeSpan.Zero;
                 }
-            // Runs even outside the event window, where the remaining time left from an earlier
-            // sync is used.
+            // Outside the event window no time is left, so the entry stays hidden.
             SyncTimeUi();
         }
         public void SyncTimeUi()

@@ -1,0 +1,14 @@
+namespace Assets.Game.Prototype
+{
+    /// <summary>
+    /// Config row of one VIP level's reward pack.
+    /// </summary>
+    public class VipGift
+    {
+        public int Level;
+        public string Gold;
+        public int Gemlevel;
+        public int Stone;
+        public int Ptg;
+    }
+}

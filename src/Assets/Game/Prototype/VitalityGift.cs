@@ -1,0 +1,9 @@
+namespace Assets.Game.Prototype
+{
+    /// <summary>
+    /// Activity reward shown by VitalityGiftIntro.
+    /// </summary>
+    public class VitalityGift
+    {
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for NGUI's NGUIText: only its alignment enum is used.
+public static class NGUIText
+{
+    public enum Alignment
+    {
+        Automatic,
+        Left,
+        Center,
+        Right
+    }
+}

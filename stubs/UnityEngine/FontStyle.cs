@@ -1,0 +1,9 @@
+// Stand-in for Unity's FontStyle.
+namespace UnityEngine
+{
+    public enum FontStyle
+    {
+        Normal,
+        Bold
+    }
+}
