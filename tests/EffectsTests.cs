@@ -40,7 +40,7 @@ public class EffectsTests
 
         pop.AddShowEffect(new Vector2(0.3f, 0.2f));
         Host.Event("wait 0.4");
-        Assert.Equal(Vector3.zero, pop.transform.position);
+        Assert.Equal(new Vector3(), pop.transform.position);
         Assert.Equal(Vector3.one, pop.transform.localScale);
 
         pop.AddCloseEffect(new Vector2(0.3f, 0.2f));

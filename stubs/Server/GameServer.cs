@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.Encodings.Web;
 using System.Text.Json;
 using Assets.Game;
 using Assets.Game.Message;
@@ -21,7 +22,7 @@ public class GameServer : IServer
         public long End;
     }
 
-    private static readonly JsonSerializerOptions Options = new JsonSerializerOptions { IncludeFields = true };
+    private static readonly JsonSerializerOptions Options = new JsonSerializerOptions { IncludeFields = true, Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
     private readonly Random random = new Random();
     private DateTime claimedOn;
 
