@@ -16,8 +16,8 @@ public class GameServer : IServer
         public Client Client;
         public int VipLevel;
         public int NextNeed;
-        public List<ConfPayVO> Items = new List<ConfPayVO>();
-        public List<Reward> Rewards = new List<Reward>();
+        public List<ConfPayVO> Items;
+        public List<Reward> Rewards;
         public long Begin;
         public long End;
     }

@@ -8,6 +8,6 @@ namespace Assets.Game.Message
     public class PayG
     {
         public int Enabled;
-        public List<Reward> Rewards = new List<Reward>();
+        public List<Reward> Rewards;
     }
 }

@@ -13,7 +13,7 @@ namespace Assets.Game.Prototype
         public int Level;
         public int RLevel;
         public int MaxVA;
-        public List<EA> VA = new List<EA>();
+        public List<EA> VA;
 
         /// <summary>
         /// Index of the quality colour in Res.MColors.
