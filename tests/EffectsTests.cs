@@ -58,6 +58,7 @@ public class EffectsTests
         row.Sync(3);
         Assert.Equal("[510800]3/5", row._labelTT2.text);
         Assert.True(row._labelTT2.gameObject.activeSelf);
+        Assert.False(row._spriteTT.gameObject.activeSelf);
         row.Sync(7);
         Assert.True(row._spriteTT.gameObject.activeSelf);
         Assert.False(row._labelTT2.gameObject.activeSelf);

@@ -57,9 +57,10 @@ namespace Assets.Game.Component
             _labelTT3.width = 100;
             _labelTT3.alignment = NGUIText.Alignment.Center;
 
-            // The claimed marker sits at the same position as the progress label, so Sync shows
-            // only one of the two.
+            // The claimed marker sits at the same position as the progress label, so it starts
+            // hidden and Sync shows only one of the two.
             _spriteTT = _bgVitality.gameObject.AddGo("tt").AddUISprite("VgiftGot", 4, new Vector2(0.135f, 0f));
+            _spriteTT.gameObject.SetActive(false);
         }
 
         public void Sync(int curCount)
