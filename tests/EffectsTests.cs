@@ -62,6 +62,9 @@ public class EffectsTests
         row.Sync(7);
         Assert.True(row._spriteTT.gameObject.activeSelf);
         Assert.False(row._labelTT2.gameObject.activeSelf);
+        row.Sync(4);
+        Assert.False(row._spriteTT.gameObject.activeSelf);
+        Assert.True(row._labelTT2.gameObject.activeSelf);
     }
 
     private static UI2DSprite NewSprite()

@@ -44,17 +44,17 @@ public class EventTests
     }
 
     [Fact]
-    public void CountdownTicksEachSecondOnlyWhileThePopupIsOpen()
+    public void CountdownGoesOnWhileThePopupIsClosedAndHidesTheEntryAtTheEnd()
     {
         Scene.Login();
         AcitvitySongPop.Instance.Close();
         AcitvitySongPop.Instance.SyncUI(new CheckActivitySssRP { Nowtime = 100, Begintime = 0, Endtime = 220 });
 
         Host.Event("wait 2");
-        Assert.Equal("2", Countdown()[2]);
-        AcitvitySongPop.Instance.Showup();
-        Host.Event("wait 1");
         Assert.Equal("1", Countdown()[2]);
+        AcitvitySongPop.Instance.SyncUI(new CheckActivitySssRP { Nowtime = 100, Begintime = 0, Endtime = 102 });
+        Host.Event("wait 3");
+        Assert.False(MainPage.Instance.goActivitySss.activeSelf);
     }
 
     [Fact]

@@ -59,7 +59,7 @@ public class TreasureTests
     }
 
     [Fact]
-    public void SealIconIsGrayAfterSyncAndInColourWithItsMarkerAfterSyncCur()
+    public void SealIconIsGrayAfterSyncAndAClosedSyncCurAndInColourAfterAnOpenOne()
     {
         Treasures(string.Empty);
         var seal = UIRoot.list[0].gameObject.AddGo("seal").AddComponent<TreasureSealIntro>();
@@ -72,6 +72,8 @@ public class TreasureTests
         seal.SyncCur(true);
         Assert.Equal(new[] { "Unlit/Transparent Colored", "Unlit/Transparent Colored" }, new[] { icon, icon.GetChild(0) }.Select(t => t.GetComponent<UI2DSprite>().shader.name));
         Assert.True(icon.GetChild(1).gameObject.activeSelf);
+        seal.SyncCur(false);
+        Assert.Equal(new[] { "Sprites/Gray", "Sprites/Gray" }, new[] { icon, icon.GetChild(0) }.Select(t => t.GetComponent<UI2DSprite>().shader.name));
         Object.Destroy(seal.gameObject);
     }
 

@@ -5,7 +5,7 @@ using Assets.Game.Message;
 namespace Assets.Game.Component
 {
     /// <summary>
-    /// Small treasure icon that appears gray until SyncCur restores normal colouring.
+    /// Small treasure icon that appears gray until SyncCur(true) restores normal colouring.
     /// </summary>
     public class TreasureSealIntro:JXComponent
     {
@@ -45,8 +45,8 @@ namespace Assets.Game.Component
             }
             else
             {
-                _treasure.shader = Shader.Find("Unlit/Transparent Colored");
-                _treasurebox.shader = Shader.Find("Unlit/Transparent Colored");
+                _treasure.shader = Shader.Find("Sprites/Gray");
+                _treasurebox.shader = Shader.Find("Sprites/Gray");
             }
             // The add marker starts hidden in Initialize and is shown on every SyncCur call,
             // whatever the value of open.

@@ -74,8 +74,11 @@ namespace Assets.Game.Component
                 CurCount = Count;
                 _labelTT2.gameObject.SetActive(false);
             }
-            // Sync never hides _spriteTT or reactivates _labelTT2, so a row that has reached its
-            // target stays in that state.
+            else
+            {
+                _spriteTT.gameObject.SetActive(false);
+                _labelTT2.gameObject.SetActive(true);
+            }
             _labelTT2.text = string.Format("[510800]{0}/{1}", CurCount, Count);
         }
     }

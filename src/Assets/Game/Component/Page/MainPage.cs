@@ -44,6 +44,13 @@ namespace Assets.Game.Component.Page
             gameObject.SetActive(false);
         }
 
+        void Update()
+        {
+            // The event countdown goes on while its popup is closed, so the entry hides at the end.
+            if (!AcitvitySongPop.Instance.gameObject.activeSelf)
+                AcitvitySongPop.Instance.Update();
+        }
+
         public void Show()
         {
             gameObject.SetActive(true);

@@ -160,7 +160,7 @@ namespace Assets.Game.Component.Popup
 
             }
         }
-        protected void Update()
+        public void Update()
         {
             if (SssTime.TotalSeconds > 0)
             {

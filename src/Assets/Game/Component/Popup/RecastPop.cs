@@ -189,6 +189,7 @@ namespace Assets.Game.Component.Popup
             var hid = GameRoot.Instance.CurClient.AllESlots[_id].HId;
             if (_flag && !string.IsNullOrEmpty(hid))
                 new CharInfoUpdateRQ { Hid = hid }.Send(false);
+            _flag = false;
             // Closing always returns to the equipment detail pop-up for the same slot.
             EquipDetailPop.Instance.Show(_id, null, true);
         }
