@@ -56,15 +56,15 @@ public class EffectsTests
         row.Count = 5;
 
         row.Sync(3);
-        Assert.Equal("[510800]3/5", row._labelTT2.text);
-        Assert.True(row._labelTT2.gameObject.activeSelf);
-        Assert.False(row._spriteTT.gameObject.activeSelf);
+        Assert.Equal("[510800]3/5", row._progressLabel.text);
+        Assert.True(row._progressLabel.gameObject.activeSelf);
+        Assert.False(row._claimedSprite.gameObject.activeSelf);
         row.Sync(7);
-        Assert.True(row._spriteTT.gameObject.activeSelf);
-        Assert.False(row._labelTT2.gameObject.activeSelf);
+        Assert.True(row._claimedSprite.gameObject.activeSelf);
+        Assert.False(row._progressLabel.gameObject.activeSelf);
         row.Sync(4);
-        Assert.False(row._spriteTT.gameObject.activeSelf);
-        Assert.True(row._labelTT2.gameObject.activeSelf);
+        Assert.False(row._claimedSprite.gameObject.activeSelf);
+        Assert.True(row._progressLabel.gameObject.activeSelf);
     }
 
     private static UI2DSprite NewSprite()

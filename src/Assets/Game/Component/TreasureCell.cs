@@ -37,8 +37,8 @@ namespace Assets.Game.Component
         
         public override void Initialize()
         {
-            // The border sprite is the tap target, so the whole tile responds through GotBotten.
-            _borderSprite = gameObject.AddGo("trea").AddUISprite("Treasure_1", 5, new Vector2(), new Vector4(), new Vector2(0.167f, 0.094f)).AddTrigger<UI2DSprite>(new EventDelegate(GotBotten));
+            // The border sprite is the tap target, so the whole tile responds through OnTap.
+            _borderSprite = gameObject.AddGo("trea").AddUISprite("Treasure_1", 5, new Vector2(), new Vector4(), new Vector2(0.167f, 0.094f)).AddTrigger<UI2DSprite>(new EventDelegate(OnTap));
 
             bgSprite = _borderSprite.gameObject.AddGo("treabg").AddUISprite("q1", 5, new Vector2(), new Vector4(), new Vector2(0.167f, 0.094f));
 
@@ -108,7 +108,7 @@ namespace Assets.Game.Component
         /// <summary>
         /// Uses _treasure, which only the Treasure setter assigns; Sync does not set it.
         /// </summary>
-        public void GotBotten()
+        public void OnTap()
         {
             if(type==1)
             {

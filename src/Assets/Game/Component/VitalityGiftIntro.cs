@@ -12,8 +12,8 @@ namespace Assets.Game.Component
     {
         private UI2DSprite _bgVitality;
         public UILabel _labelTT1;
-        public UI2DSprite _spriteTT;
-        public UILabel _labelTT2;
+        public UI2DSprite _claimedSprite;
+        public UILabel _progressLabel;
         public UILabel _labelTT3;
         public int Count;
         public int CurCount;
@@ -47,10 +47,10 @@ namespace Assets.Game.Component
             _labelTT1.width = 462;
             _labelTT1.alignment = NGUIText.Alignment.Left;
 
-            _labelTT2 = _bgVitality.gameObject.AddGo("tt2").AddTTLabel(Res.Msyh, 0.020f, new Vector2(0.135f, 0f), UILabel.Overflow.ResizeFreely, NGUIText.Alignment.Automatic, UIWidget.Pivot.Center);
-            _labelTT2.overflowMethod = UILabel.Overflow.ClampContent;
-            _labelTT2.width = 150;
-            _labelTT2.alignment = NGUIText.Alignment.Center;
+            _progressLabel = _bgVitality.gameObject.AddGo("tt2").AddTTLabel(Res.Msyh, 0.020f, new Vector2(0.135f, 0f), UILabel.Overflow.ResizeFreely, NGUIText.Alignment.Automatic, UIWidget.Pivot.Center);
+            _progressLabel.overflowMethod = UILabel.Overflow.ClampContent;
+            _progressLabel.width = 150;
+            _progressLabel.alignment = NGUIText.Alignment.Center;
 
             _labelTT3 = _bgVitality.gameObject.AddGo("tt3").AddTTLabel(Res.Msyh, 0.020f, new Vector2(0.321f, 0f), UILabel.Overflow.ResizeFreely, NGUIText.Alignment.Automatic, UIWidget.Pivot.Center);
             _labelTT3.overflowMethod = UILabel.Overflow.ClampContent;
@@ -59,8 +59,8 @@ namespace Assets.Game.Component
 
             // The claimed marker sits at the same position as the progress label, so it starts
             // hidden and Sync shows only one of the two.
-            _spriteTT = _bgVitality.gameObject.AddGo("tt").AddUISprite("VgiftGot", 4, new Vector2(0.135f, 0f));
-            _spriteTT.gameObject.SetActive(false);
+            _claimedSprite = _bgVitality.gameObject.AddGo("tt").AddUISprite("VgiftGot", 4, new Vector2(0.135f, 0f));
+            _claimedSprite.gameObject.SetActive(false);
         }
 
         public void Sync(int curCount)
@@ -70,16 +70,16 @@ namespace Assets.Game.Component
             // label is hidden in this case.
             if (CurCount >= Count)
             {
-                _spriteTT.gameObject.SetActive(true);
+                _claimedSprite.gameObject.SetActive(true);
                 CurCount = Count;
-                _labelTT2.gameObject.SetActive(false);
+                _progressLabel.gameObject.SetActive(false);
             }
             else
             {
-                _spriteTT.gameObject.SetActive(false);
-                _labelTT2.gameObject.SetActive(true);
+                _claimedSprite.gameObject.SetActive(false);
+                _progressLabel.gameObject.SetActive(true);
             }
-            _labelTT2.text = string.Format("[510800]{0}/{1}", CurCount, Count);
+            _progressLabel.text = string.Format("[510800]{0}/{1}", CurCount, Count);
         }
     }
 }

@@ -35,12 +35,12 @@ namespace Assets.Game.Component.Popup
          /// <summary>
          /// One-second step taken off the remaining time on every tick.
          /// </summary>
-         TimeSpan timex = new TimeSpan(0, 0, 0, 1); //一秒
+         TimeSpan OneSecond = new TimeSpan(0, 0, 0, 1); //一秒
         UI2DSprite GotGift;
         /// <summary>
         /// Tick timer: below -1 stops the countdown, and otherwise it counts down from 1 second.
         /// </summary>
-        public float S1 { get; set; }
+        public float TickTimer { get; set; }
         public override void Initialize()
         {
             if (IsInitialize)
@@ -84,7 +84,7 @@ namespace Assets.Game.Component.Popup
             l1.text = "[510800]强化玄晶*10";
 
             // -2 keeps Update from counting down until SyncUI has received event times.
-            S1 = -2;
+            TickTimer = -2;
         }
         public void SongssTime()
         {
@@ -120,11 +120,11 @@ namespace Assets.Game.Component.Popup
         public void SyncUI(CheckActivitySssRP _rp)
         {
 
-             TimeSpan _timeSpan1 = GetTime(_rp.Nowtime) - GetTime(_rp.Begintime);
-                TimeSpan _timeSpan2 = GetTime(_rp.Nowtime) - GetTime(_rp.Endtime);
+             TimeSpan sinceBegin = GetTime(_rp.Nowtime) - GetTime(_rp.Begintime);
+                TimeSpan sinceEnd = GetTime(_rp.Nowtime) - GetTime(_rp.Endtime);
                 // Inside the event only when now is strictly after the start and strictly before
                 // the end.
-                if (_timeSpan1.TotalSeconds > 0 && _timeSpan2.TotalSeconds < 0)
+                if (sinceBegin.TotalSeconds > 0 && sinceEnd.TotalSeconds < 0)
                 {
                     MainPage.Instance.goActivitySss.gameObject.SetActive(true);
 
@@ -132,7 +132,7 @@ namespace Assets.Game.Component.Popup
                     // and 0.
                     SssTime = GetTime(_rp.Endtime) - GetTime(_rp.Nowtime);
                     // Starts the countdown by enabling Update with a full one-second tick.
-                    S1 = 1;
+                    TickTimer = 1;
                 }
                 else
                 {
@@ -164,17 +164,17 @@ namespace Assets.Game.Component.Popup
         {
             if (SssTime.TotalSeconds > 0)
             {
-                if (S1 < -1)
+                if (TickTimer < -1)
                 {
                     return;
                 }
                 // Adds up frame times so the remaining time loses one second for each real second
                 // that passes, whatever the frame rate.
-                S1 -= Time.deltaTime;
-                if (S1 < 0)
-                {   SssTime -= timex;
+                TickTimer -= Time.deltaTime;
+                if (TickTimer < 0)
+                {   SssTime -= OneSecond;
                     SyncTimeUi();
-                    S1 = 1;
+                    TickTimer = 1;
                 }
             }
         }

@@ -13,7 +13,7 @@ namespace Assets.Game.Component.Popup
     {
         private static RecastPop _instance;
         private int _id;
-        private bool _flag;
+        private bool _recastRequested;
 
         /// <summary>
         /// Created on first access under the first UI root and initialized there, so later calls
@@ -39,7 +39,7 @@ namespace Assets.Game.Component.Popup
                 _equip = value;
                 // Reads the colour, name and level of the assigned equip straight away, so
                 // assigning null throws here.
-                _namelLabel.text = string.Format("{0}{1} +{2}[-]", Res.MColors[_equip.GetQColor()], _equip.Name, _equip.RLevel);
+                _nameLabel.text = string.Format("{0}{1} +{2}[-]", Res.MColors[_equip.GetQColor()], _equip.Name, _equip.RLevel);
                 _cell.Sync(_equip);
                 StringBuilder sb = new StringBuilder();
                 int sum = 0;
@@ -78,7 +78,7 @@ namespace Assets.Game.Component.Popup
 
 
         private UI2DSprite upBg;
-        private UILabel _namelLabel;
+        private UILabel _nameLabel;
         private EquipCell _cell;
         private UILabel _EALabel;
         private UILabel _EASumLabel;
@@ -114,10 +114,10 @@ namespace Assets.Game.Component.Popup
 
             upBg = gameObject.AddGo("upbg").AddUISprite("icon19", 18, new Vector2(0f, 0.083f), new Vector4(30, 30, 30, 30), new Vector2(0.796f, 0.25f));
 
-            _namelLabel = upBg.gameObject.AddGo("name").AddTTLabel(Res.Msyh, 0.018f, new Vector2(0f, 0.104f));
-            _namelLabel.spacingX = 2;
-            _namelLabel.fontStyle = FontStyle.Bold;
-            _namelLabel.text = "23";
+            _nameLabel = upBg.gameObject.AddGo("name").AddTTLabel(Res.Msyh, 0.018f, new Vector2(0f, 0.104f));
+            _nameLabel.spacingX = 2;
+            _nameLabel.fontStyle = FontStyle.Bold;
+            _nameLabel.text = "23";
 
             _cell = upBg.gameObject.AddGo("cell").AddComponent<EquipCell>();
             _cell.Initialize();
@@ -150,7 +150,7 @@ namespace Assets.Game.Component.Popup
                         .AddTrigger<UI2DSprite>(new EventDelegate(() => { 
                             // Records that a reroll was requested, so Close knows to ask the
                             // server for refreshed character info.
-                            _flag = true;GameRoot.Instance.WannaRecast(_id, 0);}))
+                            _recastRequested = true;GameRoot.Instance.WannaRecast(_id, 0);}))
                         .AddBtnPunchScale<UI2DSprite>();
 
             btnJX.gameObject.AddGo("l").AddUISprite("label28", 8, Vector2.zero);
@@ -187,9 +187,9 @@ namespace Assets.Game.Component.Popup
             // Indexes AllESlots with the stored id, so the id must be valid for that collection
             // even when no reroll happened.
             var hid = GameRoot.Instance.CurClient.AllESlots[_id].HId;
-            if (_flag && !string.IsNullOrEmpty(hid))
+            if (_recastRequested && !string.IsNullOrEmpty(hid))
                 new CharInfoUpdateRQ { Hid = hid }.Send(false);
-            _flag = false;
+            _recastRequested = false;
             // Closing always returns to the equipment detail pop-up for the same slot.
             EquipDetailPop.Instance.Show(_id, null, true);
         }
