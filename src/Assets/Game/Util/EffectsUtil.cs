@@ -29,7 +29,7 @@ namespace Assets.Game.Util
 						}
 						// Resets to unit scale on kill; the null checks cover the object being
 						// destroyed before the tween ends.
-						mono.transform.localScale = new Vector3(1f, 1f, 1f);
+						mono.transform.localScale = Vector3.one;
 					});
 				}));
 			}
@@ -46,7 +46,7 @@ namespace Assets.Game.Util
 						{
 							return;
 						}
-						mono.transform.localScale = new Vector3(1f, 1f, 1f);
+						mono.transform.localScale = Vector3.one;
 					});
 				}));
 			}
@@ -75,7 +75,7 @@ namespace Assets.Game.Util
 						{
 							return;
 						}
-						mono.transform.localScale = new Vector3(1f, 1f, 1f);
+						mono.transform.localScale = Vector3.one;
 					});
 				}));
 			}
@@ -91,7 +91,7 @@ namespace Assets.Game.Util
 						{
 							return;
 						}
-						mono.transform.localScale = new Vector3(1f, 1f, 1f);
+						mono.transform.localScale = Vector3.one;
 					});
 				}));
 			}
@@ -105,7 +105,7 @@ namespace Assets.Game.Util
 			mono.gameObject.transform.position = fromPosition;
 			mono.gameObject.transform.localScale = new Vector3(0,0,0);
 			mono.gameObject.transform.DOMove(new Vector3(0, 0, 0), 0.4f, false);
-			mono.gameObject.transform.DOScale(new Vector3(1, 1, 1), 0.4f);
+			mono.gameObject.transform.DOScale(Vector3.one, 0.4f);
 			return mono;
 		}
 
