@@ -201,7 +201,7 @@ public class GamePay : MonoBehaviour
 
     public void AfterOnlinePay()
     {
-        var rq = new Assets.Game.Message.UpdateAfterPayRQ(1);
+        var rq = new UpdateAfterPayRQ(1);
 
         rq.Send(true);
     }

@@ -1,6 +1,5 @@
 using System;
 using Assets.Game.Util;
-using Assets.Game.Prototype;
 using UnityEngine;
 using Assets.Game.Message;
 
@@ -23,9 +22,9 @@ public class VipGiftIntro : Assets.Game.Component.JXComponent
 
         bgVipGift.AddUISprite("icon18", 15, Vector2.zero, new Vector4(48, 48, 48, 48), new Vector2(0.787f, 0.147f)).gameObject.AddComponent<UIDragScrollView>().AddCollider<UIDragScrollView>(Vector3.one);
 
-        var Bg = bgVipGift.gameObject.AddGo("bg").AddUISprite("icon20", 14, Vector2.zero, new Vector4(30, 30, 30, 30), new Vector2(0.787f, 0.147f));
+        var Bg = bgVipGift.AddGo("bg").AddUISprite("icon20", 14, Vector2.zero, new Vector4(30, 30, 30, 30), new Vector2(0.787f, 0.147f));
 
-        GiftLabel = bgVipGift.gameObject.AddGo("label").AddTTLabel(Res.Msyh, 0.021f, new Vector2(-0.157f, 0.0484f), UILabel.Overflow.ResizeFreely, NGUIText.Alignment.Automatic, UIWidget.Pivot.Center);
+        GiftLabel = bgVipGift.AddGo("label").AddTTLabel(Res.Msyh, 0.021f, new Vector2(-0.157f, 0.0484f), UILabel.Overflow.ResizeFreely, NGUIText.Alignment.Automatic, UIWidget.Pivot.Center);
 
         GiftLabel.overflowMethod = UILabel.Overflow.ClampContent;
 
@@ -37,7 +36,7 @@ public class VipGiftIntro : Assets.Game.Component.JXComponent
 
         GiftLabel.text = "[510800]VIP1级福利礼包";
 
-        var GetBtn = bgVipGift.gameObject.AddGo("get").AddUISprite("icon15", 16, new Vector2(0.281f, -0.011f), new Vector4(48, 40, 48, 40), new Vector2(0.18f, 0.05f));
+        var GetBtn = bgVipGift.AddGo("get").AddUISprite("icon15", 16, new Vector2(0.281f, -0.011f), new Vector4(48, 40, 48, 40), new Vector2(0.18f, 0.05f));
         
         var GetLabel = GetBtn.gameObject.AddGo("tip1").AddUISprite("Hd_label8", 17);
 
@@ -57,11 +56,9 @@ public class VipGiftIntro : Assets.Game.Component.JXComponent
         {
             GiftLabel.text = string.Format("[510800]VIP{0}级福利礼包", level);
 
-            int index1 = index;
+            var bgCell = bgVipGift.AddGo("cell");
 
-            var bgCell = bgVipGift.gameObject.AddGo("cell");
-
-            var cell = bgCell.gameObject.AddGo("cell").AddUISprite("q0", 15, new Vector2(-0.3f + index1 * 0.138f, -0.011460f ));
+            var cell = bgCell.gameObject.AddGo("cell").AddUISprite("q0", 15, new Vector2(-0.3f + index * 0.138f, -0.011460f ));
 
             var sprite = cell.gameObject.AddGo("b").AddUISprite("moneyrechage", 14, new Vector2(), new Vector4(), new Vector2(0.121f, 0.068f));
  
@@ -76,23 +73,19 @@ public class VipGiftIntro : Assets.Game.Component.JXComponent
             label.text = string.Empty;
 
             
-            if (index1 == 0)
+            if (index == 0)
             {
                 sprite.sprite2D = Res.MuiSprites_2["icon110"];
-
-                VipGift gift = null;
 
                 // Only this first cell guards against a missing level; cells 1 to 3 index
                 // Res.VipGifts[level] directly and throw if the key is absent.
                 if (Res.VipGifts.ContainsKey(level))
                 {
-                    gift = Res.VipGifts[level];
-
-                    label.text = gift.Gold;
+                    label.text = Res.VipGifts[level].Gold;
                 }
 
             }
-            else if (index1 == 1)
+            else if (index == 1)
             {
                 string s = string.Format("item{0}", Res.VipGifts[level].Gemlevel);
 
@@ -100,13 +93,13 @@ public class VipGiftIntro : Assets.Game.Component.JXComponent
 
                 label.text = "1";
             }
-            else if (index1 == 2)
+            else if (index == 2)
             {
                 sprite.sprite2D = Res.MuiSprites_3["item17"];
 
                 label.text = Res.VipGifts[level].Stone.ToString();
             }
-            else if (index1 == 3)
+            else if (index == 3)
             {
                 // With a Ptg of zero the cell is hidden, but its sprite and label are still
                 // assigned.

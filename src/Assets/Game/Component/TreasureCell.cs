@@ -75,9 +75,7 @@ namespace Assets.Game.Component
 
             _borderSprite.sprite2D = Res.SpriteGet(string.Format("Treasure_{0}", cimelia.CimId));
 
-			int lv = Res.Treasures[cimelia.CimId].quality;
-
-            bgSprite.sprite2D = Res.SpriteGet(string.Format("q{0}", lv));
+            bgSprite.sprite2D = Res.SpriteGet(string.Format("q{0}", Res.Treasures[cimelia.CimId].quality));
 
             // "a,b,c" shows three markers, an empty seals string none, and anything beyond five is
             // not shown.

@@ -121,17 +121,14 @@ namespace Assets.Game.Util
 		/// </summary>
 		private static Node FindNode(Node node, char c)
 		{
-			var nodes = node.nodes;
-			Node node2 = null;
-			foreach (var child in nodes)
+			foreach (var child in node.nodes)
 			{
 				if (child.c == c)
 				{
-					node2 = child;
-					break;
+					return child;
 				}
 			}
-			return node2;
+			return null;
 		}
 	}
 }

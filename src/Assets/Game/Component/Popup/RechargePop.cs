@@ -192,7 +192,7 @@ namespace Assets.Game.Component.Popup
             }
             // Fill is the share of the step already paid. For example, NeedCur 400 and NextNeed
             // 100 give (400 - 100) / 400 = 0.75. A NextNeed above NeedCur makes the fill negative.
-            vipBarSprite.fillAmount = ((float)NeedCur - (float)_getPayItemRP.NextNeed) / NeedCur;
+            vipBarSprite.fillAmount = ((float)NeedCur - _getPayItemRP.NextNeed) / NeedCur;
             vipLLabel.gameObject.SetActive(true);
 
             vipLLabel.text = _getPayItemRP.VipLevel.ToString();
@@ -205,8 +205,7 @@ namespace Assets.Game.Component.Popup
 
             for (int i = 0; i < _panel.transform.childCount; i++)
             {
-                GameObject go = _panel.transform.GetChild(i).gameObject;
-                GameObject.Destroy(go);
+                GameObject.Destroy(_panel.transform.GetChild(i).gameObject);
             }
 
             var confPayVOs = _getPayItemRP.Items;
@@ -214,7 +213,7 @@ namespace Assets.Game.Component.Popup
             {
                 // A cell is created even when its entry is null, which keeps the grid positions
                 // aligned with the list indices.
-                var ri = _panel.gameObject.AddGo(string.Format("item{0}", (i + 1).ToString())).AddComponent<RechargeIntro>();
+                var ri = _panel.gameObject.AddGo(string.Format("item{0}", i + 1)).AddComponent<RechargeIntro>();
                 ri.Initialize();
                 // Three columns spaced 0.275 apart and rows 0.219 apart; for example, index 4 sits
                 // in row 1, column 1 at (0, -0.11).
