@@ -5,7 +5,6 @@ namespace Assets.Game.Prototype
     /// </summary>
     public class VipGift
     {
-        public int Level;
         public string Gold;
         public int Gemlevel;
         public int Stone;

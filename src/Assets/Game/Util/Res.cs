@@ -32,7 +32,6 @@ namespace Assets.Game.Util
             MuiSprites_3 = Resources.LoadAll<Sprite>("MuiSprites_3").ToDictionary(s => s.name);
             VipGifts = Config("VipGift").ToDictionary(e => (int)e.Attribute("Level"), e => new VipGift
             {
-                Level = (int)e.Attribute("Level"),
                 Gold = (string)e.Attribute("Gold"),
                 Gemlevel = (int)e.Attribute("Gemlevel"),
                 Stone = (int)e.Attribute("Stone"),
